@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Collections;
+
+public class WebSurvival : MonoBehaviour {
+	public string results;
+	private string url =  "http://game-server.example/phpTest.php"; 
+
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Start runs as a coroutine. results stays unset until the request finishes.
+	/// </summary>
+	IEnumerator Start() 
+	{  
+		WWW www = new WWW(url);  
+		yield return www;  
+		results = www.text;  
+	}
+}
