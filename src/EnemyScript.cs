@@ -4,7 +4,7 @@ using UnityEngine;
 /// Enemy stays inert, colliders and weapons off, until first seen by the main camera, then fires
 /// while its raycast hits layer.
 /// </summary>
-public class enemyScriptTest : MonoBehaviour {
+public class EnemyScript : MonoBehaviour {
 
 	public float exp = 10;
 	public LayerMask layer;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Attacks as SpaceBoss does, once canAttackSnake has set canAttack.
+/// </summary>
+public class Snake : SpaceBoss {
+}
