@@ -78,9 +78,9 @@ public class PlayerControl : MonoBehaviour {
 		
 		PlayerData data = new PlayerData();
 
-		// calculation the time spend
-		_timeSpend = Time.time - _timeSpend;
-		timeSpend += _timeSpend;
+		// adds the time since the last save, whose time _timeSpend keeps
+		timeSpend += Time.time - _timeSpend;
+		_timeSpend = Time.time;
 		
 		data.health = health;
 		data.experience = experience;

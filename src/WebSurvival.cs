@@ -3,7 +3,7 @@ using System.Collections;
 
 public class WebSurvival : MonoBehaviour {
 	public string results;
-	private string url =  "http://game-server.example/phpTest.php"; 
+	public string url =  "http://game-server.example/phpTest.php"; 
 
 	void Update () {
 	
