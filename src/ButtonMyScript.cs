@@ -48,11 +48,9 @@ public class ButtonMyScript : MonoBehaviour, IEventSystemHandler
 			if (Input.touchCount > 0) {
 				touchPos = Input.GetTouch (0).position;
 				touch = Input.GetTouch (0);
-				// With several touches, compares each touch only with the one before it, not with
-				// the current pick.
 				if (Input.touchCount > 1) {
 					for (int i = 1; i < Input.touchCount; ++i) {
-						if (Input.GetTouch (i).position.x < Input.GetTouch (i - 1).position.x) {
+						if (Input.GetTouch (i).position.x < touchPos.x) {
 							touchPos = Input.GetTouch (i).position;
 							touch = Input.GetTouch (i);
 						}

@@ -47,15 +47,23 @@ static class Scene
 		return go;
 	}
 
-	// The player, named and tagged "Player", at (x, y): PlayerScript (speed 10), HealthScript
-	// (hp 20, isEnemy false) and a collider.
-	public static GameObject Player(float x = 0, float y = 0)
+	// The player, named and tagged "Player", at (x, y): PlayerScript (or PlayerScriptFree) with
+	// speed 10, HealthScript (hp 20, isEnemy false) and a collider.
+	public static GameObject Player(float x = 0, float y = 0, bool free = false)
 	{
 		GameObject player = new GameObject("Player");
 		player.tag = "Player";
 		player.transform.position = new Vector3(x, y, 0);
-		player.AddComponent<PlayerScript>().speed = new Vector2(10, 10);
-		player.GetComponent<PlayerScript>().pauseBox = Hidden("pause");
+		if (free)
+		{
+			player.AddComponent<PlayerScriptFree>().speed = new Vector2(10, 10);
+			player.GetComponent<PlayerScriptFree>().pauseBox = Hidden("pause");
+		}
+		else
+		{
+			player.AddComponent<PlayerScript>().speed = new Vector2(10, 10);
+			player.GetComponent<PlayerScript>().pauseBox = Hidden("pause");
+		}
 		HealthScript health = player.AddComponent<HealthScript>();
 		health.isEnemy = false;
 		health.hp_max = 20;

@@ -148,13 +148,13 @@ namespace UnityEngine
 
 		internal static void Clear() { contacts.Clear(); }
 
-		// A body that is not kinematic falls with gravity 9.81 times its gravityScale.
+		// A body moves by its velocity; one that is not kinematic falls with gravity 9.81 times its
+		// gravityScale.
 		internal static void Fall(float deltaTime)
 		{
 			foreach (Rigidbody2D body in World.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Rigidbody2D>()).ToList())
 			{
-				if (body.isKinematic) continue;
-				body.velocity = body.velocity + new Vector2(0, -9.81f * body.gravityScale * deltaTime);
+				if (!body.isKinematic) body.velocity = body.velocity + new Vector2(0, -9.81f * body.gravityScale * deltaTime);
 				body.transform.position = body.transform.position + (Vector3)(body.velocity * deltaTime);
 			}
 		}
