@@ -37,6 +37,7 @@ public class WeaponScript : MonoBehaviour {
 			}
 
 			var shotTransform = Instantiate(shotPrefab, new Vector3(pos, transform.position.y, shotPrefab.position.z), shotPrefab.rotation) as Transform;
+			Destroy(shotTransform.gameObject, deadTime);
 			shotTransform.localScale = new Vector3(shotTransform.localScale.x, shotTransform.localScale.y, shotTransform.localScale.z);
 
 			shot = shotTransform.gameObject.GetComponent<ShotScript>();
