@@ -110,4 +110,36 @@ static class Scene
 		prefab.AddComponent<T>();
 		return prefab;
 	}
+
+	// A switched-off EndChat with a dialogue, a text and both sides, named and tagged as given.
+	public static EndChat Chat(string name, string tag = "Untagged")
+	{
+		GameObject chat = new GameObject(name);
+		chat.tag = tag;
+		chat.SetActive(false);
+		chat.AddComponent<diagText>();
+		EndChat end = chat.AddComponent<EndChat>();
+		end.enabled = false;
+		end.text = new GameObject("text").AddComponent<UnityEngine.UI.Text>();
+		end.dracoSide = new GameObject("draco");
+		end.otherSide = new GameObject("other");
+		chat.SetActive(true);
+		return end;
+	}
+
+	// The switched-off Active on the object tagged "appler", that would show a hidden object.
+	public static Active Appler()
+	{
+		Active active = Add<Active>("appler", a => a.toActive = Hidden("apple"));
+		active.tag = "appler";
+		active.enabled = false;
+		return active;
+	}
+
+	public static HealthScript Health(GameObject go, float hp_max)
+	{
+		HealthScript health = go.AddComponent<HealthScript>();
+		health.hp_max = hp_max;
+		return health;
+	}
 }
