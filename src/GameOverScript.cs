@@ -30,9 +30,10 @@ public class GameOverScript : MonoBehaviour
 		
 		if(GUI.Button(new Rect(Screen.width/2 - 60, 3*Screen.height/4 - 30, 120, 60), "Quit"))
 		{
-			// Only saves; it does not close the application.
+			// Saves, then closes the application.
 			PlayerControl.pControl.Save();
 			GameControl.gControl.Save();
+			Application.Quit();
 		}
 	}
 }
