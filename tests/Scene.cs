@@ -44,6 +44,7 @@ static class Scene
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
+		go.transform.localPosition = new Vector3(0, 0, 0);
 		return go;
 	}
 
