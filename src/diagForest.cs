@@ -4,8 +4,6 @@ public class diagForest : diagText {
 
 	// Use this for initialization
 	void Awake () {
-		// Fills diag and whoSpeak without allocating them, so both must already hold at least
-		// three slots.
 		if (GameControl.gControl.english) {
 			diag [0] = "Did you see some female dragon here?";
 			whoSpeak [0] = true;

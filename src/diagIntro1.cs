@@ -6,8 +6,7 @@ public class diagIntro1 : diagText {
 	
 	// Use this for initialization
 	void Awake () {
-		// Requires GameControl.gControl to exist before this Awake, and diag and whoSpeak to
-		// already hold three slots.
+		// Requires GameControl.gControl to exist before this Awake.
 		if (GameControl.gControl.english) {
 			diag [0] = "Draco and Dracolina are dragon couple.";
 			whoSpeak [0] = true;

@@ -4,7 +4,6 @@ public class diagJapan : diagText {
 	
 	// Use this for initialization
 	void Awake () {
-		// No allocation here: diag and whoSpeak must already have three slots when Awake runs.
 		if (GameControl.gControl.english) {
 			diag [0] = "Oh, so you are a dragon too. Nice to meet you, my name is Draco.";
 			whoSpeak [0] = true;

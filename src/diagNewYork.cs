@@ -4,7 +4,6 @@ public class diagNewYork : diagText {
 	
 	// Use this for initialization
 	void Awake () {
-		// Assumes diag and whoSpeak already hold three slots; this Awake does not allocate them.
 		if (GameControl.gControl.english) {
 			diag [0] = "Is this some kind of war?";
 			whoSpeak [0] = true;

@@ -4,8 +4,7 @@ public class diagOcean : diagText {
 	
 	// Use this for initialization
 	void Awake () {
-		// Each diag[i] pairs with whoSpeak[i]; both arrays need three slots before this Awake
-		// runs.
+		// Each diag[i] pairs with whoSpeak[i].
 		if (GameControl.gControl.english) {
 			diag [0] = "Can you help me found my girlfriend?";
 			whoSpeak [0] = true;

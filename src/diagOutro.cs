@@ -4,8 +4,7 @@ public class diagOutro : diagText {
 	
 	// Use this for initialization
 	void Awake () {
-		// All three lines share whoSpeak true; the arrays must already have three slots, since
-		// none are allocated here.
+		// All three lines share whoSpeak true.
 		if (GameControl.gControl.english) {
 			diag [0] = "I'm losing hope.";
 			whoSpeak [0] = true;

@@ -4,8 +4,6 @@ public class diagSpace : diagText {
 	
 	// Use this for initialization
 	void Awake () {
-		// Writes indices 0 to 2 into arrays it never creates; they need length three or more
-		// beforehand.
 		if (GameControl.gControl.english) {
 			diag [0] = "I'm looking all over the world and can't find my beloved Dracolina.";
 			whoSpeak [0] = true;

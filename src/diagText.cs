@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class diagText : MonoBehaviour {
 
-	public string[] diag;
-	public bool[] whoSpeak;
+	public string[] diag = new string[3];
+	public bool[] whoSpeak = new bool[3];
 	public int index = 3; 
 	// Use this for initialization
 	void Awake () {
