@@ -1,16 +1,12 @@
 // Stand-in for the Unity engine: the host, the part of Unity that runs a game. It resets the
 // scene, keeps prefabs out of it, runs frames, presses input and sets the save folder.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
 {
 	public static class Host
 	{
-		// Builds the scene of that name when a level of that name is loaded.
-		public static Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-
 		public static bool QuitCalled { get { return Application.quitCalled; } }
 
 		// An empty scene at time 0, with no input held.
@@ -19,7 +15,6 @@ namespace UnityEngine
 			World.Clear();
 			Physics2D.Clear();
 			Input.Clear();
-			Scenes.Clear();
 			Time.time = Time.timeSinceLevelLoad = Time.deltaTime = 0;
 			Time.timeScale = 1;
 			Time.frameCount = 0;

@@ -36,17 +36,7 @@ namespace UnityEngine
 			go.keepOnLoad = true;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return Clone(original, null, null);
-		}
-
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return Clone(original, position, rotation);
-		}
-
-		static T Clone<T>(T original, Vector3? position, Quaternion? rotation) where T : Object
 		{
 			GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
 			var map = new Dictionary<Object, Object>();
@@ -56,8 +46,8 @@ namespace UnityEngine
 				if (pair.Key is Component) CopyFields(pair.Key, pair.Value, map);
 			}
 			copy.name = source.name + "(Clone)";
-			copy.transform.position = position ?? source.transform.position;
-			copy.transform.rotation = rotation ?? source.transform.rotation;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			copy.transform.localScale = source.transform.localScale;
 			if (copy.activeInHierarchy) World.AwakeTree(copy);
 			return (T)map[original];

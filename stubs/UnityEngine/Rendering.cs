@@ -67,12 +67,6 @@ namespace UnityEngine
 			return new Vector3(c.x + (p.x - 0.5f) * 2 * orthographicSize * aspect, c.y + (p.y - 0.5f) * 2 * orthographicSize, c.z + p.z);
 		}
 
-		public Vector3 WorldToViewportPoint(Vector3 p)
-		{
-			Vector3 c = transform.position;
-			return new Vector3((p.x - c.x) / (2 * orthographicSize * aspect) + 0.5f, (p.y - c.y) / (2 * orthographicSize) + 0.5f, p.z - c.z);
-		}
-
 		public Vector3 ScreenToWorldPoint(Vector3 p)
 		{
 			return ViewportToWorldPoint(new Vector3(p.x / Screen.width, p.y / Screen.height, p.z));

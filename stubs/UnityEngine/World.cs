@@ -171,7 +171,7 @@ namespace UnityEngine
 			go.destroyed = true;
 		}
 
-		// Every object not kept by DontDestroyOnLoad goes; then the host builds the new scene.
+		// Every object not kept by DontDestroyOnLoad goes.
 		static void LoadLevel()
 		{
 			string name = pendingLevel;
@@ -182,8 +182,6 @@ namespace UnityEngine
 			}
 			Application.loadedLevelName = name;
 			Time.timeSinceLevelLoad = 0;
-			Action build;
-			if (Host.Scenes.TryGetValue(name, out build)) build();
 		}
 	}
 }
