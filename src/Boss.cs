@@ -88,5 +88,11 @@ public class Boss : MonoBehaviour
 			}			
 		}
 		
+		// Once the bar is up, its x scale follows this boss's hp, down to 0 at 0 hp or below.
+		if(BossHealthBar != null)
+		{
+			HealthScript health = GetComponentInParent<HealthScript>();
+			BossHealthBar.transform.localScale = new Vector3(scaleX * Mathf.Max(health.hp, 0) / health.hp_max, scaleY, 1);
+		}
 	}
 }

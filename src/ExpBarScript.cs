@@ -30,14 +30,12 @@ public class ExpBarScript : MonoBehaviour
 		An = PlayerControl.pControl.basic * Mathf.Pow (PlayerControl.pControl.geometric, PlayerControl.pControl.startLevel - 1);
 		Anext = An * PlayerControl.pControl.geometric;
 		sum = PlayerControl.pControl.basic * (1 - Mathf.Pow (PlayerControl.pControl.geometric, PlayerControl.pControl.startLevel)) / (1 - PlayerControl.pControl.geometric);
-		// An now holds progress into the current level, not the level's size. It is clamped so the
-		// width is never negative.
+		// An now holds progress into the current level, not the level's size. It is below 0 where
+		// startExp is below sum; the width is clamped so that it is never negative.
 		An = PlayerControl.pControl.startExp - sum;
-		if (An < 0)
-			An = 0;
 		lT.text =  PlayerControl.pControl.startLevel.ToString();
 		pT.text = PlayerControl.pControl.startPoints.ToString ();
-		barLeft.sizeDelta = new Vector2 (An / Anext * 148, barLeft.rect.height);
+		barLeft.sizeDelta = new Vector2 (Mathf.Max (An, 0) / Anext * 148, barLeft.rect.height);
 		// Fill speed grows with the level size, so higher levels take about as long to fill.
 		speed = baseSpeed * Mathf.Pow (PlayerControl.pControl.geometric, PlayerControl.pControl.startLevel);
 	}
@@ -51,7 +49,7 @@ public class ExpBarScript : MonoBehaviour
 		//togaash stoi se dodeka ne se dostigni 6enata vrednost
 		if (PlayerControl.pControl.startExp < PlayerControl.pControl.experience) {
 			// The width is set before this frame's step, so the bar trails one frame behind.
-			barLeft.sizeDelta = new Vector2 (An / Anext * 148, barLeft.rect.height);
+			barLeft.sizeDelta = new Vector2 (Mathf.Max (An, 0) / Anext * 148, barLeft.rect.height);
 			PlayerControl.pControl.startExp += speed * Time.deltaTime;
 			An += speed * Time.deltaTime;	
 			if (An >= Anext ) {

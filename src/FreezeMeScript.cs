@@ -94,8 +94,8 @@ public class FreezeMeScript : MonoBehaviour
 
 	void Update()
 	{
-		// Speeds saved in Start are restored only after Duration; an object gets one freeze at a
-		// time, so the saved speeds are never zeros.
+		// Speeds saved in Start are restored only after Duration; each object gets one freeze at a
+		// time.
 		if (_time < Duration)
 		{
 			_time += Time.deltaTime;

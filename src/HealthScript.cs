@@ -28,6 +28,7 @@ public class HealthScript : MonoBehaviour {
 		if (!isEnemy && hp > 0) {
 			hp = Mathf.Min(hp + PlayerControl.pControl.regeneration * Time.deltaTime, hp_max);
 		}
+		UpdateHealthBar();
 	}
 
 	public void ApplyDamage (float damage) {
@@ -38,6 +39,7 @@ public class HealthScript : MonoBehaviour {
 				// The enemy's own script plays its death; the kill pays here.
 				EnemyScript enemy = GetComponent<EnemyScript>();
 				if (enemy != null) { PlayerControl.pControl.experience += enemy.exp; }
+				if (hasStar) { GameControl.gControl.currentStars++; }
 				PlayerControl.pControl.enemyKilled++;
 				Experience.eControl.UpdateExp();
 			} else {
@@ -54,7 +56,7 @@ public class HealthScript : MonoBehaviour {
 
 	public void UpdateHealthBar () {
 		if (healthBar != null) {
-			healthBar.localScale = new Vector3(hp/hp_max, 1, 1);
+			healthBar.localScale = new Vector3(Mathf.Clamp(hp/hp_max, 0, 1), 1, 1);
 		}
 	}
 
@@ -62,6 +64,7 @@ public class HealthScript : MonoBehaviour {
 		// A shot never hurts its own side.
 		ShotScript shot = collider.gameObject.GetComponent<ShotScript>();
 		if (shot != null && shot.isEnemyShot != isEnemy) {
+			if (isEnemy) { PlayerControl.pControl.hitNumber++; }
 			ApplyDamage(shot.damage);
 			Destroy(shot.gameObject);
 		}

@@ -9,6 +9,7 @@ public class ShotScript : MonoBehaviour {
 		// An enemy's shot keeps the damage that EnemyScript set on its prefab.
 		if (!isEnemyShot) {
 			damage = PlayerControl.pControl.BASIC_ATTACK + PlayerControl.pControl.attack;
+			PlayerControl.pControl.shotNumber++;
 		}
 	}
 }

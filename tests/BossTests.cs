@@ -16,7 +16,7 @@ public class BossTests
 		Scene.New();
 		ScrollingScript back = Scene.Add<ScrollingScript>("1 - Backgrounds Elements");
 		ScrollingScript far = Scene.Add<ScrollingScript>("far");
-		Boss boss = new GameObject("boss").AddComponent<Boss>();
+		Boss boss = Boss("boss", 100).AddComponent<Boss>();
 		boss.gameObject.AddComponent<SpriteRenderer>();
 		boss.turnTime = 10;
 		boss.STOP = true;
@@ -73,6 +73,31 @@ public class BossTests
 		Assert.Equal(new Vector3(15, 0, 0), GameObject.Find("first").transform.position);
 		Host.Run(0.5f);
 		Assert.Null(GameObject.Find("portal(Clone)"));
+	}
+
+	[Fact]
+	public void TheBossBarFollowsTheHpOfTheFormInCharge()
+	{
+		Scene.New();
+		GameObject killed = Host.Prefab(Werewolf("killed", null, null, null));
+		GameObject wolf = Werewolf("wolf", null, killed, null);
+		killed.AddComponent<SpriteRenderer>();
+		wolf.AddComponent<SpriteRenderer>();
+		wolf.GetComponent<Boss>().healthBar = Host.Prefab(new GameObject("bar"));
+		Host.Run(6.1f);
+		Transform bar = wolf.GetComponent<Boss>().BossHealthBar.transform;
+		wolf.GetComponent<HealthScript>().ApplyDamage(20);
+		Host.Frame();
+		Assert.Equal(new Vector3(3.2f, 2, 1), bar.localScale);
+		wolf.GetComponent<HealthScript>().ApplyDamage(60);
+		Host.Run(0.1f);
+		HealthScript form = GameObject.Find("killed(Clone)").GetComponent<HealthScript>();
+		form.ApplyDamage(10);
+		Host.Frame();
+		Assert.Equal(0.4f, bar.localScale.x, 3);
+		form.ApplyDamage(30);
+		Host.Frame();
+		Assert.Equal(0, bar.localScale.x);
 	}
 
 	[Fact]

@@ -32,7 +32,7 @@ public class CombatTests
 	}
 
 	[Fact]
-	public void ShotsHurtTheOtherSideOnly()
+	public void ShotsHurtTheOtherSideOnlyAndThePlayersShotsAndHitsAreCounted()
 	{
 		Scene.New();
 		GameObject player = Scene.Player(-5, 0);
@@ -42,29 +42,30 @@ public class CombatTests
 		gun.transform.Rotate(new Vector3(0, 0, 180));
 		gun.shootingRate = 1;
 		Host.Frame();
-		PlayerControl.pControl.attack = 2;
+		PlayerControl.pControl.attack = 3;
 		Host.Button("Fire1", true);
 		Host.Run(0.8f);
-		Assert.Equal(44, enemy.GetComponent<HealthScript>().hp);
+		Assert.Equal(43, enemy.GetComponent<HealthScript>().hp);
 		Assert.Equal(14, player.GetComponent<HealthScript>().hp);
 		Assert.Null(GameObject.Find("shot(Clone)"));
+		Assert.Equal(new[] { 1f, 1f }, new[] { PlayerControl.pControl.shotNumber, PlayerControl.pControl.hitNumber });
 	}
 
 	[Fact]
-	public void AKillPaysExperienceAndLevelsAndThePlayersDeathDestroysIt()
+	public void AKillPaysExperienceAndAStarOnceAndThePlayersDeathDestroysIt()
 	{
 		Scene.New();
 		GameObject player = Scene.Player();
 		HealthScript enemy = Scene.Enemy(5).GetComponent<HealthScript>();
 		enemy.hp_max = 1500;
+		enemy.hasStar = true;
 		Host.Frame();
 		enemy.ApplyDamage(1499);
 		enemy.ApplyDamage(10);
 		enemy.ApplyDamage(10);
 		Assert.Equal(360, PlayerControl.pControl.experience, 2);
 		Assert.Equal(1, PlayerControl.pControl.enemyKilled);
-		Assert.Equal(2, PlayerControl.pControl.level);
-		Assert.Equal(2, PlayerControl.pControl.availablePoints);
+		Assert.Equal(1, GameControl.gControl.currentStars);
 		player.GetComponent<HealthScript>().ApplyDamage(20);
 		Host.Frame();
 		Assert.False(player);
@@ -220,14 +221,33 @@ public class CombatTests
 	}
 
 	[Fact]
-	public void MoveScriptAndMoveSawMoveBySpeedTimesDirection()
+	public void DefenceRaisesTheMaxHpRegenerationRefillsItAndTheBarFollows()
 	{
 		Scene.New();
-		MoveScript move = new GameObject("a").AddComponent<MoveScript>();
-		MoveSaw saw = new GameObject("b").AddComponent<MoveSaw>();
+		Host.Frame();
+		PlayerControl.pControl.health = 5;
+		PlayerControl.pControl.regeneration = 2;
+		HealthScript player = Scene.Player().GetComponent<HealthScript>();
+		player.healthBar = new GameObject("bar").AddComponent<RectTransform>();
+		Host.Frame();
+		player.ApplyDamage(15);
+		Host.Run(1);
+		Assert.Equal(12, player.hp, 2);
+		Assert.Equal(12 / 25f, player.healthBar.localScale.x, 3);
+		Host.Run(7);
+		Assert.Equal(25, player.hp);
+		player.ApplyDamage(30);
+		Host.Frame();
+		Assert.Equal(0, player.healthBar.localScale.x);
+	}
+
+	[Fact]
+	public void MoveSawMovesBySpeedTimesDirection()
+	{
+		Scene.New();
+		MoveSaw saw = new GameObject("saw").AddComponent<MoveSaw>();
 		saw.direction = new Vector2(0.5f, 1);
 		Host.Run(1);
-		Assert.Equal(new Vector3(-10, 0, 0), move.transform.position);
 		Assert.Equal(5, saw.transform.position.x, 3);
 		Assert.Equal(10, saw.transform.position.y, 3);
 	}

@@ -31,8 +31,11 @@ public class EffectTests
 	{
 		Scene.New();
 		EndChat chat = Scene.Chat("chat");
+		chat.text.gameObject.SetActive(false);
+		chat.GetComponent<diagText>().whoSpeak[2] = false;
 		chat.enabled = true;
 		Host.Frame();
+		Assert.True(chat.text.gameObject.activeSelf);
 		Assert.Equal("Big one.", chat.text.text);
 		Assert.True(chat.dracoSide.activeSelf && !chat.otherSide.activeSelf);
 		Host.Run(3);

@@ -237,7 +237,8 @@ public class EnemyTests
 		spider.AddComponent<SpriteRenderer>();
 		spider.AddComponent<Spider>();
 		spider.AddComponent<EnemyScript>().enabled = false;
-		WeaponScript[] weapons = { Scene.Weapon(boss.gameObject), Scene.Weapon(snake.gameObject) };
+		WeaponScript[] weapons = { Scene.Weapon(boss.gameObject), Scene.Weapon(snake.gameObject), Scene.Weapon(boss.gameObject) };
+		weapons[2].enabled = false;
 		GameObject[] switches = { Scene.Child(boss.gameObject, "s"), Scene.Child(snake.gameObject, "s"), Scene.Child(spider, "s") };
 		foreach (GameObject s in switches) s.SetActive(false);
 		switches[0].AddComponent<canAttack>();
@@ -248,7 +249,7 @@ public class EnemyTests
 		Assert.Equal(0, spider.transform.position.y);
 		foreach (GameObject s in switches) s.SetActive(true);
 		Host.Run(0.5f);
-		Assert.False(weapons[0].CanAttack || weapons[1].CanAttack);
+		Assert.False(weapons[0].CanAttack || weapons[1].CanAttack || !weapons[2].CanAttack);
 		Assert.Equal(1, spider.transform.position.y, 1);
 		Assert.True(spider.GetComponent<EnemyScript>().enabled);
 		Assert.False(spiderSwitch.enabled);

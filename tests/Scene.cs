@@ -11,13 +11,22 @@ static class Scene
 {
 	public static string Folder;
 
-	// An empty scene with its own save folder (or the last one, to load what it saved), the
-	// persistent GameControl, PlayerControl and Experience, and a main camera at (0, 0, -10) that
-	// sees x from -8.9 to 8.9 and y from -5 to 5.
+	// The last scene's folder goes when the tests end.
+	static Scene() { AppDomain.CurrentDomain.ProcessExit += (sender, e) => RemoveFolder(); }
+
+	static void RemoveFolder() { if (Folder != null) Directory.Delete(Folder, true); }
+
+	// An empty scene with its own save folder, in place of the one before (or the last one, to
+	// load what it saved), the persistent GameControl, PlayerControl and Experience, and a main
+	// camera at (0, 0, -10) that sees x from -8.9 to 8.9 and y from -5 to 5.
 	public static void New(bool sameFolder = false)
 	{
 		Host.Reset();
-		if (!sameFolder) Folder = Path.Combine(Path.GetTempPath(), "scene-" + Guid.NewGuid().ToString("N"));
+		if (!sameFolder)
+		{
+			RemoveFolder();
+			Folder = Path.Combine(Path.GetTempPath(), "scene-" + Guid.NewGuid().ToString("N"));
+		}
 		Host.SaveFolder(Folder);
 		Add<GameControl>("GameControl");
 		Add<PlayerControl>("PlayerControl");

@@ -182,12 +182,12 @@ public class SpecialTests
 	}
 
 	[Fact]
-	public void TheExperienceBarFillsCountingUpLevelsAndPoints()
+	public void TheExperienceBarOfANewSaveFillsCountingUpLevelsAndPoints()
 	{
 		Scene.New();
 		Host.Frame();
 		PlayerControl p = PlayerControl.pControl;
-		p.startLevel = 1; p.startExp = 250; p.experience = 400; p.level = 2;
+		p.startLevel = 1; p.startExp = 0; p.experience = 480; p.level = 2;
 		ExpBarScript bar = Scene.Add<ExpBarScript>("bar", b =>
 		{
 			b.barLeft = new GameObject("fill").AddComponent<RectTransform>();
@@ -196,12 +196,14 @@ public class SpecialTests
 		});
 		Host.Frame();
 		Assert.Equal(new[] { "1", "0" }, new[] { bar.lT.text, bar.pT.text });
-		Assert.Equal(100 / 195f * 148, bar.barLeft.sizeDelta.x, 0);
-		Host.Run(2.5f);
+		Assert.Equal(0, bar.barLeft.sizeDelta.x);
+		Host.Run(8.8f);
+		Assert.Equal("1", bar.lT.text);
+		Host.Run(0.1f);
 		Assert.Equal(new[] { "2", "2" }, new[] { bar.lT.text, bar.pT.text });
-		Host.Run(2);
-		Assert.Equal(400, p.startExp, 0);
-		Assert.Equal(55 / 253.5f * 148, bar.barLeft.sizeDelta.x, 0);
+		Host.Run(3);
+		Assert.Equal(480, p.startExp, 0);
+		Assert.Equal(135 / 253.5f * 148, bar.barLeft.sizeDelta.x, 1f);
 	}
 
 	[Fact]

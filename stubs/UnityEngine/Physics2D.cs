@@ -8,9 +8,8 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		public Vector2 offset;
 
-		// The unscaled half size of the shape, around its offset.
+		// The unscaled half size of the shape, around its object's position.
 		internal virtual Vector2 halfSize { get { return new Vector2(0.5f, 0.5f); } }
 
 		public Bounds bounds
@@ -19,7 +18,7 @@ namespace UnityEngine
 			{
 				Vector3 scale = transform.lossyScale;
 				Vector3 size = new Vector3(Math.Abs(halfSize.x * scale.x) * 2, Math.Abs(halfSize.y * scale.y) * 2, 0);
-				return new Bounds(transform.position + Vector3.Scale(offset, scale), size);
+				return new Bounds(transform.position, size);
 			}
 		}
 	}

@@ -60,6 +60,20 @@ namespace UnityEngine
 			}
 		}
 
+		// A coroutine's step that throws is logged, as a message is, and the coroutine ends.
+		static bool Step(IEnumerator routine)
+		{
+			try
+			{
+				return routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Debug.LogError(e);
+				return false;
+			}
+		}
+
 		internal static void Awake(MonoBehaviour script)
 		{
 			if (script == null || script.awoken) return;
@@ -104,7 +118,7 @@ namespace UnityEngine
 				if (script.started || !Runs(script)) continue;
 				script.started = true;
 				IEnumerator routine = Call(script, "Start", null) as IEnumerator;
-				if (routine != null && routine.MoveNext()) coroutines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(script, routine));
+				if (routine != null && Step(routine)) coroutines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(script, routine));
 			}
 			Physics2D.SendTriggers();
 			foreach (MonoBehaviour script in Scripts())
@@ -115,7 +129,7 @@ namespace UnityEngine
 			{
 				WWW www = c.Value.Current as WWW;
 				if (www != null && !www.isDone) continue;
-				if (c.Key.destroyed || !c.Value.MoveNext()) coroutines.Remove(c);
+				if (c.Key.destroyed || !Step(c.Value)) coroutines.Remove(c);
 			}
 			foreach (MonoBehaviour script in Scripts())
 			{
