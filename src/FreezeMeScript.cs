@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class FreezeMeScript : MonoBehaviour 
 {
@@ -7,7 +8,7 @@ public class FreezeMeScript : MonoBehaviour
 	Animation[] animations;
 	float _time;
 	float Duration;
-	Vector4 colorBack;
+	Dictionary<SpriteRenderer, Vector4> colorBack = new Dictionary<SpriteRenderer, Vector4>();
 	WeaponScript[] weapons;
 	MoveScript moveSc;
 	Vector2 moveScSpeed;
@@ -34,9 +35,8 @@ public class FreezeMeScript : MonoBehaviour
 		{
 			if(rend != null) 
 			{
-				// Only the last renderer's color is kept, and every renderer gets that one color
-				// back when the freeze ends.
-				colorBack = rend.color;
+				// Each renderer's own color is kept and given back when the freeze ends.
+				colorBack[rend] = rend.color;
 				rend.color = new Vector4(0.5f, 0.5f, 1, 1);
 			}
 		}
@@ -106,7 +106,7 @@ public class FreezeMeScript : MonoBehaviour
 			{
 				if(rend != null) 
 				{
-					rend.color = colorBack;
+					rend.color = colorBack[rend];
 				}
 			}
 			foreach(Animator anim in anims)

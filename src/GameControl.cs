@@ -177,22 +177,28 @@ public class GameControl : MonoBehaviour
 	{
 		FileStream file = File.Create(Application.persistentDataPath + SaveData);
 		BinaryWriter writer = new BinaryWriter(file);
-		LevelData data = new LevelData();
+		try
+		{
+			LevelData data = new LevelData();
 
-		// Copies by the live array length, so the live arrays must be no longer than the LevelData
-		// defaults of 13, 11, 5 and 5.
-		System.Array.Copy(levels, data.levels, levels.Length);
-		System.Array.Copy(stars, data.stars, stars.Length);
-		System.Array.Copy(survValue, data.survValue, survValue.Length);
-		System.Array.Copy(survName, data.survName, survName.Length);
+			// Copies by the live array length, so the live arrays must be no longer than the LevelData
+			// defaults of 13, 11, 5 and 5.
+			System.Array.Copy(levels, data.levels, levels.Length);
+			System.Array.Copy(stars, data.stars, stars.Length);
+			System.Array.Copy(survValue, data.survValue, survValue.Length);
+			System.Array.Copy(survName, data.survName, survName.Length);
 
-		data.currentLevel = currentLevel;
-		data.currentStageName = currentStageName;
-		data.recordSurvivalPoints = recordSurvivalPoints;
-		data.english = english;
-		data.sound = sound;
-		data.Write(writer);
-		writer.Close();
+			data.currentLevel = currentLevel;
+			data.currentStageName = currentStageName;
+			data.recordSurvivalPoints = recordSurvivalPoints;
+			data.english = english;
+			data.sound = sound;
+			data.Write(writer);
+		}
+		finally
+		{
+			writer.Close();
+		}
 	}
 
 	public void Load()
@@ -200,9 +206,17 @@ public class GameControl : MonoBehaviour
 		if(File.Exists (Application.persistentDataPath + SaveData))
 		{
 			FileStream file = File.Open (Application.persistentDataPath + SaveData, FileMode.Open);
-			// The reader is not closed here; closing the file stream releases the file.
-			LevelData data = LevelData.Read(new BinaryReader(file));
-			file.Close();
+			// The reader is not closed here; closing the file stream releases the file, also when a
+			// short file throws.
+			LevelData data;
+			try
+			{
+				data = LevelData.Read(new BinaryReader(file));
+			}
+			finally
+			{
+				file.Close();
+			}
 			if(data == null)
 			{
 				return;

@@ -5,8 +5,11 @@ public class GameOverScript : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Loads the gameOver scene as soon as this object starts.
-		Application.LoadLevel("gameOver");
+		// Loads the gameOver scene as soon as this object starts outside it.
+		if(Application.loadedLevelName != "gameOver")
+		{
+			Application.LoadLevel("gameOver");
+		}
 	}
 	
 	void OnGUI () 

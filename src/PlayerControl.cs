@@ -101,10 +101,16 @@ public class PlayerControl : MonoBehaviour {
 		data.hitNumber = hitNumber;
 		data.timeSpend = timeSpend;
 		
-		// File.Create truncates any old save; if Serialize throws, the file stays open and may be
+		// File.Create truncates any old save; if Serialize throws, the file is closed and may be
 		// left empty.
-		bf.Serialize(file, data);
-		file.Close();
+		try
+		{
+			bf.Serialize(file, data);
+		}
+		finally
+		{
+			file.Close();
+		}
 	}
 	
 	public void Load(){
@@ -115,9 +121,16 @@ public class PlayerControl : MonoBehaviour {
 			bf.Binder = new PlayerDataBinder();
 			FileStream file = File.Open(Application.persistentDataPath + SaveData, FileMode.Open);
 			
-			// A corrupt or foreign file throws here, and the file is left open.
-			PlayerData data = (PlayerData)bf.Deserialize(file);
-			file.Close();
+			// A corrupt or foreign file throws here, and the file is closed.
+			PlayerData data;
+			try
+			{
+				data = (PlayerData)bf.Deserialize(file);
+			}
+			finally
+			{
+				file.Close();
+			}
 
 			level = data.level;
 			

@@ -8,6 +8,7 @@ public class WaterSlowScript : MonoBehaviour {
 	private HealthScript health;
 	public RectTransform underWaterWidth;
 	private bool flag = true;
+	private float deadTimeBack;
 	private Vector3 posSplash;
 	private float uhp_max = 7;
 	private float uhp = 7;
@@ -32,6 +33,7 @@ public class WaterSlowScript : MonoBehaviour {
 				SpecialEffectsHelper.Instance.WaterSplash(posSplash);
 				player.GetComponent<PlayerScript>().speed = speedInWater;
 				flag = false;
+				deadTimeBack = weaponS.deadTime;
 				weaponS.deadTime = 10;
 			}
 
@@ -40,7 +42,7 @@ public class WaterSlowScript : MonoBehaviour {
 		if (player != null) {
 			if(player.transform.position.y >= oceanLevel && flag == false){
 				flag = true;
-				weaponS.deadTime = 10;
+				weaponS.deadTime = deadTimeBack;
 				// Speed on leaving the water comes from the dragon state. A state not listed keeps
 				// the water speed.
 				switch(player.GetComponent<DragonScript>().state){

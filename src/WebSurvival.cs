@@ -10,12 +10,15 @@ public class WebSurvival : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Start runs as a coroutine. results stays unset until the request finishes.
+	/// Start runs as a coroutine. results stays unset until the request succeeds.
 	/// </summary>
 	IEnumerator Start() 
 	{  
 		WWW www = new WWW(url);  
 		yield return www;  
-		results = www.text;  
+		if(string.IsNullOrEmpty(www.error))
+		{
+			results = www.text;  
+		}
 	}
 }

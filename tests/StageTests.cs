@@ -195,8 +195,13 @@ public class StageTests
 	public void GameOverButtonsSaveAndRetryLeaveOrQuit(float y, string level)
 	{
 		Scene.New();
+		Application.LoadLevel("gameOver");
+		Host.Frame();
 		GameControl.gControl.currentStageName = "desert";
-		new GameObject("buttons").AddComponent<GameOverScript>();
+		GameObject buttons = new GameObject("buttons");
+		buttons.AddComponent<GameOverScript>();
+		Host.Frame();
+		Assert.True(buttons != null);
 		Host.Click(640, y);
 		Host.Frame();
 		Assert.True(Saved());

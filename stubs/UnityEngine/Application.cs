@@ -44,5 +44,6 @@ namespace UnityEngine
 
 		public bool isDone { get { return request.IsCompleted; } }
 		public string text { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : ""; } }
+		public string error { get { return request.IsFaulted ? request.Exception.GetBaseException().Message : request.IsCanceled ? "cancelled" : null; } }
 	}
 }
