@@ -181,8 +181,8 @@ public class GameControl : MonoBehaviour
 		{
 			LevelData data = new LevelData();
 
-			// Copies by the live array length, so the live arrays must be no longer than the LevelData
-			// defaults of 13, 11, 5 and 5.
+			// Copies by the live array length, so the live arrays must be no longer than the
+			// LevelData defaults of 13, 11, 5 and 5.
 			System.Array.Copy(levels, data.levels, levels.Length);
 			System.Array.Copy(stars, data.stars, stars.Length);
 			System.Array.Copy(survValue, data.survValue, survValue.Length);
