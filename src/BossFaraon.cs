@@ -76,7 +76,7 @@ public class BossFaraon : MonoBehaviour {
 		die = false;
 		 Vector3 temp = new Vector3(15,0,0);
 		 if(portal!= null){
-		 GameObject temp1 = Instantiate(portal, temp, Quaternion.identity) as GameObject;
+		 Instantiate(portal, temp, Quaternion.identity);
 		 }
 	} 
 	}

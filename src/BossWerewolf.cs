@@ -73,7 +73,7 @@ public class BossWerewolf : MonoBehaviour
 			var position = new Vector3(15.0f, 0.0f, 0.0f);
 			if(portal != null) 
 			{
-				var instance = Instantiate(portal, position, Quaternion.identity) as GameObject;
+				Instantiate(portal, position, Quaternion.identity);
 			}
 		}
 	}

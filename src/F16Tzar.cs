@@ -13,7 +13,7 @@ public class F16Tzar : MonoBehaviour
 	{
 		// The done flag makes this run once. parentName must name an object in the scene, or Find
 		// returns null.
-		if (transform.position.x <= (float)(10) && done == false && tzar != null)
+		if (transform.position.x <= 10 && done == false && tzar != null)
 		{
 			done = true;
 			newParent = GameObject.Find (parentName);

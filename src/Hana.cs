@@ -115,9 +115,8 @@ public class Hana : MonoBehaviour
 		{
 			dead = false;
 			anim.Play ("Die");
-			Vector3 appearPos = new Vector3 (15, 0, 0);
-			((EndChat)boss.GetComponent(typeof(EndChat))).enabled = true;
-			((Active)appler.GetComponent(typeof(Active))).enabled = true;
+			boss.GetComponent<EndChat>().enabled = true;
+			appler.GetComponent<Active>().enabled = true;
 			Destroy (gameObject, 2);
 		}
 

@@ -22,8 +22,7 @@ public class WitchOld : MonoBehaviour {
 			normal.transform.localPosition = new Vector3(6.84f,  0.19f, 0);
 		} else if (flag2 && hScript.hp < hScript.hp_max * 0.3f) {
 			flag2 = false;
-			var obj1Transform = transform.position;
-			GameObject obj1 = Instantiate(killed, obj1Transform, Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate(killed, transform.position, Quaternion.identity) as GameObject;
 			obj1.GetComponent<HealthScript> ().isSecondForm = true;
 			obj1.GetComponent<HealthScript> ().hp = hScript.hp;
 			obj1.GetComponent<HealthScript> ().hp_max = hScript.hp_max;

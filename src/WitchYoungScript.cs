@@ -17,8 +17,7 @@ public class WitchYoungScript : MonoBehaviour {
 		// the shoted form appears below 30 and the killed form below 15.
 		if (flag1 && hScript.hp < hScript.hp_max * 0.6f && hScript.hp > hScript.hp_max * 0.3f) {
 			flag1 = false;
-			var obj1Transform = transform.position;
-			GameObject obj1 = Instantiate(shoted, obj1Transform, Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate(shoted, transform.position, Quaternion.identity) as GameObject;
 			obj1.GetComponent<HealthScript> ().isSecondForm = true;
 			obj1.GetComponent<HealthScript> ().hp = hScript.hp;
 			obj1.GetComponent<HealthScript> ().hp_max = hScript.hp_max;
@@ -28,8 +27,7 @@ public class WitchYoungScript : MonoBehaviour {
 			Destroy(gameObject);
 		} else if (flag2 && hScript.hp < hScript.hp_max * 0.3f) {
 			flag2 = false;
-			var obj1Transform = transform.position;
-			GameObject obj1 = Instantiate(killed, obj1Transform, Quaternion.identity) as GameObject;
+			GameObject obj1 = Instantiate(killed, transform.position, Quaternion.identity) as GameObject;
 			obj1.GetComponent<HealthScript> ().isSecondForm = true;
 			obj1.GetComponent<HealthScript> ().hp = hScript.hp;
 			obj1.GetComponent<HealthScript> ().hp_max = hScript.hp_max;

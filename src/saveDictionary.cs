@@ -11,7 +11,7 @@ public class saveDictionary : MonoBehaviour {
 	public void SaveDict() {
 		// The button's active state guards the save; hiding it afterwards stops a second entry.
 		if (button.active) {
-			GameControl.gControl.survivalDict.Add(new KeyValuePair<string, float>(text.text.ToString(), GameControl.gControl.tempPoints));
+			GameControl.gControl.survivalDict.Add(new KeyValuePair<string, float>(text.text, GameControl.gControl.tempPoints));
 			GameControl.gControl.survivalDict.Sort(GameControl.Compare2);
 			List<KeyValuePair<string, float>> items = GameControl.gControl.survivalDict;
 			// length stays 5 unless fewer than four entries exist; then it equals the count.

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: GameObject, with its components, activity, tags, lookups by
 // name and tag, and SendMessage.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -71,7 +70,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
 		// The object itself, then its active children, depth first.
