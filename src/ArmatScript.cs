@@ -1,8 +1,5 @@
 using UnityEngine;
 
-
-using UnityEngine;
-
 //Monobehaviour is the base class from which every Unity script derives.
 public class ArmatScript : MonoBehaviour
 {
